@@ -1,0 +1,55 @@
+using UnityEngine;
+
+public class RaycastChecking : MonoBehaviour
+{
+	public GameObject raypos;
+	/// <summary>
+	/// This field hides the inherited name, so in this class name means the target collider's name.
+	/// </summary>
+	public string name;
+	public Color setcolorondetect;
+	public Color setdefaultcolor;
+	public AttachOnCollision_QR2 rope;
+	RaycastHit hit;
+	public Transform temp;
+    private int mask;
+	private void Start()
+	{
+        mask = LayerMask.NameToLayer("Ignore Raycast");
+		
+	}
+	private void FixedUpdate()
+	{
+        // temp follows raypos every step, and the ray is cast along temp's forward axis.
+        temp.transform.position = raypos.transform.position;
+        Vector3 fwd = temp.transform.TransformDirection(Vector3.forward);
+        // Debug.DrawRay shows a 50 unit ray in the Scene view only.
+        Debug.DrawRay(temp.transform.position, fwd* 50, Color.green);
+
+        if (Physics.Raycast(temp.transform.position, fwd, out hit, mask))
+        {
+            // With a rope assigned, a match also needs rope.picked. Without one, the name alone
+            // decides.
+            if (rope)
+            {
+                if (hit.collider.name == name && rope.picked)
+                {
+                
+                }
+
+            }
+            else if (!rope)
+            {
+                if (hit.collider.name == name)
+                {
+                    
+                }
+            }
+
+
+        }
+      
+	}
+
+  
+}
