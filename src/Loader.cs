@@ -18,7 +18,11 @@ public class Loader : MonoBehaviour
     public int maxparticles=1000;
     public void UnloadLoader()
     {
-        
+        // Toggles between 0 and 1, as Mixture.Unload does. Any other value becomes 0.
+        if (StateBody == 0)
+            StateBody = 1;
+        else
+            StateBody = 0;
     }
     // Start is called before the first frame update
     void Start()

@@ -34,16 +34,20 @@ public class RaycastChecking : MonoBehaviour
             {
                 if (hit.collider.name == name && rope.picked)
                 {
-                
+                    raypos.GetComponent<Renderer>().material.color = setcolorondetect;
                 }
+                else
+                    raypos.GetComponent<Renderer>().material.color = setdefaultcolor;
 
             }
             else if (!rope)
             {
                 if (hit.collider.name == name)
                 {
-                    
+                    raypos.GetComponent<Renderer>().material.color = setcolorondetect;
                 }
+                else
+                    raypos.GetComponent<Renderer>().material.color = setdefaultcolor;
             }
 
 
