@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using com.ootii.Cameras;
 using ControlFreak2;
@@ -18,10 +19,7 @@ public class LevelTests : Scene
     [Fact]
     public void Level1_digging_flattens_each_ground_piece_once()
     {
-        Managers();
-        var level = Make<Level1>("Level1");
-        level.Missions = new[] { "Dig" };
-        level.Controls = Hidden("Controls");
+        var level = Level<Level1>("Dig");
         level.speed = 5;
         var bucket = Trigger(Box("Bucket"));
         bucket.gameObject.AddComponent<Collision_Trigger>().onStay.AddListener(level.OnTrigger);
@@ -51,10 +49,7 @@ public class LevelTests : Scene
     [Fact]
     public void Level2_concrete_blackens_ground_the_loader_parks_and_the_printer_flattens_it()
     {
-        Managers();
-        var level = Make<Level2>("Level2");
-        level.Missions = new[] { "Pour", "Print" };
-        level.Controls = Hidden("Controls");
+        var level = Level<Level2>("Pour", "Print");
         level.runway = Hidden("Runway");
         level.particle = Make<ParticleSystem>("Concrete");
         var black = level.particle.gameObject.AddComponent<ConceretDrop>().Blackmat = new Material();
@@ -111,10 +106,7 @@ public class LevelTests : Scene
     [Fact]
     public void Level3_sets_the_pieces_from_the_rope_into_the_slots_in_order()
     {
-        Managers();
-        var level = Make<Level3>("Level3");
-        level.Missions = new[] { "Build" };
-        level.controls = Hidden("Controls");
+        var level = Level<Level3>("Build");
         level.arrow = new GameObject("Arrow").transform;
         var frame = new GameObject("Frame").transform;
         level.pos = Places("Slot", 2, frame, 0);
@@ -154,10 +146,7 @@ public class LevelTests : Scene
     [Fact]
     public void Level4_a_dropped_item_is_used_up_and_the_next_appears()
     {
-        Managers();
-        var level = Make<Level_4.Level4>("Level4");
-        level.Missions = new[] { "Sort" };
-        level.Controls = Hidden("Controls");
+        var level = Level<Level_4.Level4>("Sort");
         var second = Item("Item2", null);
         second.gameObject.SetActive(false);
         var first = Item("Item1", second.gameObject);
@@ -190,10 +179,7 @@ public class LevelTests : Scene
     [Fact]
     public void Level10_releases_the_players_body_and_shows_the_controls()
     {
-        Managers();
-        var level = Make<Level10>("Level10");
-        level.Missions = new[] { "Fly" };
-        level.Controls = Hidden("Controls");
+        var level = Level<Level10>("Fly");
         level.player = Make<Rigidbody>("Player");
         level.player.constraints = RigidbodyConstraints.FreezeAll;
         level.player.velocity = new Vector3(0, -5, 0);
@@ -211,16 +197,8 @@ public class LevelTests : Scene
     [Fact]
     public void Level11_the_forklift_picks_the_load_and_drives_to_the_goal()
     {
-        Managers();
-        Make<CarControls>("CarControls");
-        var level = Make<Level11>("Level11");
+        var level = Level<Level11>("Pick", "Drive");
         var goal = Trigger(level.gameObject.AddComponent<BoxCollider>());
-        level.Missions = new[] { "Pick", "Drive" };
-        level.camera1 = Make<CameraController>("Camera");
-        level.Controls = Hidden("Controls");
-        level.progressbar = new GameObject("ProgressPanel").AddComponent<RectTransform>();
-        level.pointer1 = new GameObject("Pointer");
-        level.arrows = Hidden("Arrows");
         var forklift = Make<RCC_CarControllerV3>("Forklift");
         var body = Box("Body", "Player", forklift.transform);
         level.Vehicle = forklift.gameObject;
@@ -252,21 +230,15 @@ public class LevelTests : Scene
     [Fact]
     public void Level12_checkpoint_pick_and_drop_build_the_bridge_and_end_the_level()
     {
-        Managers();
-        Make<CarControls>("CarControls");
-        var level = Make<Level12>("Level12");
+        var level = Level<Level12>("Go", "Pick", "Drop");
         var checkpoint = level.gameObject.AddComponent<SphereCollider>();
         checkpoint.isTrigger = true;
-        level.Missions = new[] { "Go", "Pick", "Drop" };
         level.cam = Make<CameraController>("Camera");
         var orbit = new OrbitFollowMotor { IsActive = true };
         var spline = new SplineMotor();
         level.cam.Motors.Add(orbit);
         level.cam.Motors.Add(spline);
-        level.Controls = Hidden("Controls");
-        level.progressbar = new GameObject("ProgressPanel").AddComponent<RectTransform>();
         level.pointer = Hidden("Pointer");
-        level.arrows = new GameObject("Arrows");
         var drop = Trigger(Box("DropArea"));
         drop.gameObject.AddComponent<level_12.DropArea>();
         drop.gameObject.SetActive(false);
@@ -313,28 +285,20 @@ public class LevelTests : Scene
     [Fact]
     public void Level13_pillars_loaded_on_the_truck_are_driven_to_the_second_crane()
     {
-        Managers();
-        Make<CarControls>("CarControls");
-        var level = Make<Level13>("Level13");
+        var level = Level<Level13>("Load");
         var meeting = Trigger(level.gameObject.AddComponent<BoxCollider>());
-        level.Missions = new[] { "Load" };
-        level.camera1 = Make<CameraController>("Camera");
-        level.Controls = Hidden("Controls");
         level.MCraneControls = Hidden("CraneControls");
-        level.progressbar = new GameObject("ProgressPanel").AddComponent<RectTransform>();
-        level.pointer1 = new GameObject("Pointer1");
         level.pointer2 = new GameObject("Pointer2");
-        level.arrows = Hidden("Arrows");
         level.pillarsplace = new GameObject("PillarsPlace");
-        var crane1 = Crane("Crane1");
+        var crane1 = Crane(level.Vehicle1);
         var truck = Make<RCC_CarControllerV3>("Truck");
         truck.canControl = false;
-        var crane2 = Crane("Crane2");
-        level.Vehicle1 = crane1.gameObject;
+        var crane2 = Crane(Make<RCC_CarControllerV3>("Crane2").gameObject);
         level.Vehicle2 = truck.gameObject;
         level.Vehicle3 = crane2.gameObject;
         var cab = Box("Cab", "Player", truck.transform);
-        var hook = Make<AttachOnCollision_QR2>("Hook", crane1.transform);
+        var hook = level.MCrane1;
+        hook.transform.SetParent(crane1.transform);
         var hookCollider = Trigger(hook.gameObject.AddComponent<BoxCollider>());
         var bed = Make<LoadPillars>("Bed", truck.transform);
         var bedCollider = Trigger(bed.gameObject.AddComponent<BoxCollider>());
@@ -380,33 +344,22 @@ public class LevelTests : Scene
         Assert.True(crane2.GetComponent<MobileCrane>().upperbody.localEulerAngles.y > 0);
     }
 
-    static RCC_CarControllerV3 Crane(string name)
+    static RCC_CarControllerV3 Crane(GameObject vehicle)
     {
-        var crane = Make<RCC_CarControllerV3>(name);
-        var controls = crane.gameObject.AddComponent<MobileCrane>();
-        controls.upperbody = new GameObject(name + "Body").transform;
-        controls.boom = new GameObject(name + "Boom").transform;
+        var controls = vehicle.AddComponent<MobileCrane>();
+        controls.upperbody = new GameObject(vehicle.name + "Body").transform;
+        controls.boom = new GameObject(vehicle.name + "Boom").transform;
         controls.turn = "Turn";
         controls.lift = "Lift";
-        return crane;
+        return vehicle.GetComponent<RCC_CarControllerV3>();
     }
 
     [Fact]
     public void Level14_the_dropped_base_builds_bases_and_boundaries()
     {
-        Managers();
-        Make<CarControls>("CarControls");
-        var level = Make<Level14.Level14>("Level14");
+        var level = Level<Level14.Level14>("Drop");
         var spot = Trigger(level.gameObject.AddComponent<BoxCollider>());
-        level.Missions = new[] { "Drop" };
-        level.camera1 = Make<CameraController>("Camera");
-        level.Vehicle1 = Make<RCC_CarControllerV3>("Crane").gameObject;
-        level.Controls = Hidden("Controls");
-        level.progressbar = new GameObject("ProgressPanel").AddComponent<RectTransform>();
-        level.pointer1 = new GameObject("Pointer1");
-        var hook = Make<AttachOnCollision_QR2>("Hook");
-        var hookCollider = Trigger(hook.gameObject.AddComponent<BoxCollider>());
-        level.MCrane1 = hook;
+        var hookCollider = Trigger(level.MCrane1.gameObject.AddComponent<BoxCollider>());
         var site = new GameObject("Site").transform;
         site.position = new Vector3(10, 0, 0);
         level.basepos = Places("BasePlace", 2, site, 0);
@@ -419,7 +372,7 @@ public class LevelTests : Scene
         Assert.True(level.Controls.activeSelf);
         Host.Enter(hookCollider, load);
         Host.Enter(load, spot);
-        Assert.False(hook.picked);
+        Assert.False(level.MCrane1.picked);
         Assert.False(level.Controls.activeSelf);
         Assert.Same(site, level.camera1.Anchor);
         Assert.Equal(1 / 3f, Progress);
@@ -434,19 +387,9 @@ public class LevelTests : Scene
     [Fact]
     public void Level15_the_house_load_slides_to_its_spot_then_walls_and_roof_build()
     {
-        Managers();
-        Make<CarControls>("CarControls");
-        var level = Make<Level15>("Level15");
+        var level = Level<Level15>("Build");
         var spot = Trigger(level.gameObject.AddComponent<BoxCollider>());
-        level.Missions = new[] { "Build" };
-        level.camera1 = Make<CameraController>("Camera");
-        level.Vehicle1 = Make<RCC_CarControllerV3>("Crane").gameObject;
-        level.Controls = Hidden("Controls");
-        level.progressbar = new GameObject("ProgressPanel").AddComponent<RectTransform>();
-        level.pointer1 = new GameObject("Pointer1");
-        var hook = Make<AttachOnCollision_QR2>("Hook");
-        var hookCollider = Trigger(hook.gameObject.AddComponent<BoxCollider>());
-        level.MCrane1 = hook;
+        var hookCollider = Trigger(level.MCrane1.gameObject.AddComponent<BoxCollider>());
         level.pos = Places("HouseSpot", 1, null, 8)[0];
         var house = new GameObject("House").transform;
         level.wallspos = Places("WallPlace", 2, house, 0);
@@ -467,6 +410,28 @@ public class LevelTests : Scene
             Near(level.wallspos[i].position, level.walls[i].position);
         Near(level.roofpos[0].position, level.roof[0].position);
         Assert.True(LevelComplete);
+    }
+
+    /// <summary>
+    /// The level with the managers and vehicle controls, and the fields that the levels share set
+    /// as their scenes would, where the level has them.
+    /// </summary>
+    static T Level<T>(params string[] missions) where T : MonoBehaviour, new()
+    {
+        Managers();
+        Make<CarControls>("CarControls");
+        var level = Make<T>(typeof(T).Name);
+        void Set(string field, Func<object> value) => typeof(T).GetField(field)?.SetValue(level, value());
+        Set("Missions", () => missions);
+        Set("Controls", () => Hidden("Controls"));
+        Set("controls", () => Hidden("Controls"));
+        Set("camera1", () => Make<CameraController>("Camera"));
+        Set("progressbar", () => new GameObject("ProgressPanel").AddComponent<RectTransform>());
+        Set("pointer1", () => new GameObject("Pointer1"));
+        Set("arrows", () => Hidden("Arrows"));
+        Set("Vehicle1", () => Make<RCC_CarControllerV3>("Crane").gameObject);
+        Set("MCrane1", () => Make<AttachOnCollision_QR2>("Hook"));
+        return level;
     }
 
     /// <summary>count transforms at (i, 0, z) under parent, each turned a little.</summary>

@@ -315,10 +315,11 @@ public class MachineTests : Scene
         Assert.Equal(check.setdefaultcolor, renderer.material.color);
         target.name = "Target";
         check.rope = Make<AttachOnCollision_QR2>("Hook");
-        Host.Run(0.02f);
-        Assert.Equal(check.setdefaultcolor, renderer.material.color);
         check.rope.picked = true;
         Host.Run(0.02f);
         Assert.Equal(Color.green, renderer.material.color);
+        check.rope.picked = false;
+        Host.Run(0.02f);
+        Assert.Equal(check.setdefaultcolor, renderer.material.color);
     }
 }
