@@ -340,8 +340,10 @@ public class LevelTests : Scene
         Assert.False(level.Controls.activeSelf);
         Assert.All(pillars, p => Assert.True(p.CompareTag("Pickable") && p.isTrigger && p.gameObject.layer >= 8));
         Near(pillars[0].transform.position + new Vector3(0, 3, 0), level.pointer1.transform.position);
-        Host.Run(0.2f);
+        CF2Input.SetAxis("Lift", 1);
+        Host.Run(1);
         Assert.True(crane2.GetComponent<MobileCrane>().upperbody.localEulerAngles.y > 0);
+        Assert.InRange(crane2.GetComponent<MobileCrane>().boom.localEulerAngles.x, 10, 10.5f);
     }
 
     static RCC_CarControllerV3 Crane(GameObject vehicle)
@@ -351,6 +353,7 @@ public class LevelTests : Scene
         controls.boom = new GameObject(vehicle.name + "Boom").transform;
         controls.turn = "Turn";
         controls.lift = "Lift";
+        controls.maxBoom = 10;
         return vehicle.GetComponent<RCC_CarControllerV3>();
     }
 
