@@ -85,6 +85,8 @@ public class Mixture : MonoBehaviour
     }
     public void off()
     {
+        // Killing the on tweens first keeps their pending callback from turning the drum back on.
+        body3.transform.DOKill();
 
         on = false;
         // Resetting StateBody to 0 returns the body toward maxBody after switching off.

@@ -23,10 +23,11 @@ public class RaycastChecking : MonoBehaviour
         // temp follows raypos every step, and the ray is cast along temp's forward axis.
         temp.transform.position = raypos.transform.position;
         Vector3 fwd = temp.transform.TransformDirection(Vector3.forward);
-        // Debug.DrawRay shows a 50 unit ray in the Scene view only.
+        // Debug.DrawRay shows the 50 unit ray in the Scene view only. The cast skips the Ignore
+        // Raycast layer.
         Debug.DrawRay(temp.transform.position, fwd* 50, Color.green);
 
-        if (Physics.Raycast(temp.transform.position, fwd, out hit, mask))
+        if (Physics.Raycast(temp.transform.position, fwd, out hit, 50, ~(1 << mask)))
         {
             // With a rope assigned, a match also needs rope.picked. Without one, the name alone
             // decides.

@@ -22,8 +22,9 @@ public class SpaceShipControls : MonoBehaviour
 	void Update()
 	{
 		state = ControlFreak2.CF2Input.GetAxis(gas);
-		// Acceleration mode ignores the body's mass.
-		rb.AddForce(trans.forward * speed * state, ForceMode.Acceleration);
+		// VelocityChange ignores the body's mass. Scaled by the frame's time, the thrust is the same
+		// at any frame rate.
+		rb.AddForce(trans.forward * speed * state * Time.deltaTime, ForceMode.VelocityChange);
 		if (state != 0)
 		{
 

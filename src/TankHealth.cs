@@ -61,8 +61,9 @@ public class TankHealth : MonoBehaviour
     }
 	public void CameraShake()
 		{
-			// Killing the running tween first keeps overlapping shakes from stacking offsets.
-			camera.DOKill();
+			// Completing the running shake first returns the camera to its place, so overlapping
+			// shakes do not stack offsets.
+			camera.DOKill(true);
 			camera.DOShakePosition(1, 1, 10, 90, false, true).SetEase(Ease.Linear);
 			
 		}

@@ -104,7 +104,12 @@ public class MachineTests : Scene
         Host.Run(0.5f);
         Assert.False(mixture.on);
         Assert.False(mixture.onbtn.gameObject.activeSelf);
+        mixture.off();
         Host.Run(1);
+        Assert.False(mixture.on);
+        Assert.False(mixture.unloadbtn.gameObject.activeSelf);
+        mixture.On();
+        Host.Run(1.5f);
         Assert.True(mixture.on);
         Assert.True(mixture.unloadbtn.gameObject.activeSelf);
         Assert.True(mixture.body2.localEulerAngles.x > 1);
@@ -171,6 +176,7 @@ public class MachineTests : Scene
         ship.gas = "Gas";
         ship.speed = 10;
         CF2Input.SetAxis("Gas", 1);
+        Host.frameTime = 0.01f;
 
         Host.Run(1);
         Assert.InRange(ship.rb.velocity.z, 9.9f, 10.1f);
@@ -306,7 +312,10 @@ public class MachineTests : Scene
         check.setcolorondetect = Color.green;
         check.setdefaultcolor = new Color(1, 0, 0);
         var target = Box("Target");
-        target.transform.position = new Vector3(0, 0, 1.5f);
+        target.transform.position = new Vector3(0, 0, 10);
+        var glass = Box("Glass");
+        glass.transform.position = new Vector3(0, 0, 1.5f);
+        glass.gameObject.layer = LayerMask.NameToLayer("Ignore Raycast");
 
         Host.Run(0.02f);
         Assert.Equal(Color.green, renderer.material.color);

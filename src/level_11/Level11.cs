@@ -61,11 +61,11 @@ namespace level_11
 
         /// <summary>
         /// Reaching this trigger ends driving by hiding the controls and stopping vehicle input.
-        /// Nothing disables it, so each Player entry calls Percentage again.
+        /// It counts only while the arrows lead to it: after the pickup and before the first entry.
         /// </summary>
         private void OnTriggerEnter(Collider other)
         {
-            if (other.CompareTag("Player"))
+            if (other.CompareTag("Player") && arrows.activeSelf)
             {
                 GameManager.instance.Percentage();
                 Controls.SetActive(false);

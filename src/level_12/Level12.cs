@@ -130,9 +130,9 @@ namespace level_12
 
                 delay = delay + add;
             }
-            // Scaling to the current scale is only a timer. With 4 fences delay ends at 0.2, so
-            // Percentage fires at 0.7 s. Plank offsets are not included.
-            transform.DOScale(transform.localScale, time + delay).OnComplete(() =>
+            // Scaling to the current scale is only a timer. It waits for the longer of the two
+            // rows: with 10 planks Percentage fires at 1 s, after the last plank lands.
+            transform.DOScale(transform.localScale, time + Mathf.Max(delay, woodPlankspos.Length * add)).OnComplete(() =>
             {
                 GameManager.instance.Percentage();
             });

@@ -64,7 +64,18 @@ namespace DG.Tweening
             }
         }
 
-        internal static void Kill(object target) => running.RemoveAll(t => t.target == target);
+        internal static void Kill(object target, bool complete)
+        {
+            foreach (var tween in running.Where(t => t.target == target).ToList())
+            {
+                running.Remove(tween);
+                if (complete)
+                {
+                    (tween.apply ??= tween.begin())(1);
+                    tween.onComplete?.Invoke();
+                }
+            }
+        }
     }
 
     public static class ShortcutExtensions
@@ -102,8 +113,8 @@ namespace DG.Tweening
                 return k => target.position = start + new Vector3(1, 1, 0) * (strength * (1 - k) * (float)Math.Sin(k * vibrato * 2 * Math.PI));
             });
 
-        /// <summary>Stops the target's tweens where they are.</summary>
-        public static void DOKill(this Component target) => Tween.Kill(target);
+        /// <summary>Stops the target's tweens where they are, or at their end (with OnComplete) when complete.</summary>
+        public static void DOKill(this Component target, bool complete = false) => Tween.Kill(target, complete);
 
         public static Tween DOAnchorPosY(this RectTransform target, float endValue, float duration) =>
             Float(target, duration, () => target.anchoredPosition.y, y => target.anchoredPosition = new Vector2(target.anchoredPosition.x, y), endValue);

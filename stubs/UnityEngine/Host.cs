@@ -1,5 +1,6 @@
 // The host's loop: a stand-in of its own for what the game engine does around the scripts (not an
-// engine API). It runs frames of 0.02 s and plays the contacts that its physics engine would report.
+// engine API). It runs frames of 0.02 s, or of frameTime, with physics steps of 0.02 s, and plays
+// the contacts that its physics engine would report.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -8,6 +9,9 @@ namespace UnityEngine
     public static class Host
     {
         internal const float frame = 0.02f;
+        /// <summary>The length of a rendered frame; the physics steps stay 0.02 s apart.</summary>
+        public static float frameTime = frame;
+        static float fixedTime;
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<(MonoBehaviour behaviour, string method, float time)> invokes = new List<(MonoBehaviour, string, float)>();
         static readonly HashSet<Behaviour> started = new HashSet<Behaviour>();
@@ -20,30 +24,35 @@ namespace UnityEngine
             started.Clear();
             DG.Tweening.Tween.running.Clear();
             ControlFreak2.CF2Input.axes.Clear();
-            Time.time = 0;
+            Time.time = fixedTime = 0;
+            frameTime = frame;
         }
 
         /// <summary>
         /// Runs frames for this many seconds. Each frame: Start once before a behaviour's first frame,
-        /// the clock's step, FixedUpdate, the rigidbodies' step, Update, due Invoke calls, the tweens, LateUpdate.
+        /// the clock's step, each physics step now due (FixedUpdate, the rigidbodies' step), Update,
+        /// due Invoke calls, the tweens, LateUpdate.
         /// </summary>
         public static void Run(float seconds)
         {
-            for (int i = 0; i < System.Math.Round(seconds / frame); i++)
+            for (int i = 0; i < System.Math.Round(seconds / frameTime); i++)
             {
                 foreach (var b in Active().Where(started.Add))
                     b.Message("Start");
-                Time.time += frame;
-                Call("FixedUpdate");
-                foreach (var body in Object.FindObjectsOfType<Rigidbody>())
-                    body.Step();
+                Time.time += frameTime;
+                for (; fixedTime < Time.time - frame / 2; fixedTime += frame)
+                {
+                    Call("FixedUpdate");
+                    foreach (var body in Object.FindObjectsOfType<Rigidbody>())
+                        body.Step();
+                }
                 Call("Update");
-                foreach (var due in invokes.Where(c => c.time <= Time.time + frame / 2).ToList())
+                foreach (var due in invokes.Where(c => c.time <= Time.time + frameTime / 2).ToList())
                 {
                     invokes.Remove(due);
                     due.behaviour.Message(due.method);
                 }
-                DG.Tweening.Tween.Step(frame);
+                DG.Tweening.Tween.Step(frameTime);
                 Call("LateUpdate");
             }
         }

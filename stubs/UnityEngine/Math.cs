@@ -1,5 +1,5 @@
 // Stand-in for the game engine's math types: Vector2, Vector3, Quaternion (Euler angles in the
-// engine's Z-X-Y order, 0 to 360) and Color.
+// engine's Z-X-Y order, 0 to 360), Color and Mathf.
 using System;
 
 namespace UnityEngine
@@ -111,5 +111,10 @@ namespace UnityEngine
         public float r, g, b, a;
         public Color(float r, float g, float b, float a = 1) { this.r = r; this.g = g; this.b = b; this.a = a; }
         public static Color green => new Color(0, 1, 0);
+    }
+
+    public static class Mathf
+    {
+        public static float Max(float a, float b) => Math.Max(a, b);
     }
 }

@@ -152,9 +152,9 @@ namespace UnityEngine
 
     public static class Time
     {
-        public static float deltaTime => Host.frame;
+        public static float deltaTime => Host.frameTime;
         public static float fixedDeltaTime => Host.frame;
-        public static float smoothDeltaTime => Host.frame;
+        public static float smoothDeltaTime => Host.frameTime;
         public static float time { get; internal set; }
     }
 }

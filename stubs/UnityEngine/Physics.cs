@@ -21,7 +21,7 @@ namespace UnityEngine
         public GameObject gameObject { get; internal set; }
     }
 
-    public enum ForceMode { Force, Acceleration }
+    public enum ForceMode { Force, Acceleration, VelocityChange }
 
     [Flags]
     public enum RigidbodyConstraints
@@ -35,8 +35,12 @@ namespace UnityEngine
         public Vector3 velocity { get; set; }
         public RigidbodyConstraints constraints { get; set; }
 
-        /// <summary>Every body has a mass of 1, so a force and an acceleration act alike.</summary>
-        public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force) => velocity += force * Time.fixedDeltaTime;
+        /// <summary>
+        /// Every body has a mass of 1, so a force and an acceleration act alike: each call adds one
+        /// physics step of it. A velocity change is added as it is.
+        /// </summary>
+        public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force) =>
+            velocity += mode == ForceMode.VelocityChange ? force : force * Time.fixedDeltaTime;
 
         internal void Step()
         {
@@ -59,13 +63,14 @@ namespace UnityEngine
     public static class Physics
     {
         /// <summary>
-        /// The nearest enabled BoxCollider of an active object that the ray meets within maxDistance:
-        /// a box around its position, as big as its scale. A box around the origin is not hit.
+        /// The nearest enabled BoxCollider of an active object on a layer in layerMask that the ray
+        /// meets within maxDistance: a box around its position, as big as its scale. A box around the
+        /// origin is not hit.
         /// </summary>
-        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance)
+        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance, int layerMask)
         {
             hitInfo = default;
-            foreach (var box in Object.FindObjectsOfType<BoxCollider>().Where(b => b.enabled))
+            foreach (var box in Object.FindObjectsOfType<BoxCollider>().Where(b => b.enabled && (layerMask & 1 << b.gameObject.layer) != 0))
             {
                 Vector3 c = box.transform.position, s = box.transform.localScale * 0.5f;
                 float near = float.NegativeInfinity, far = float.PositiveInfinity;
