@@ -23,8 +23,7 @@ namespace Level_3
         }
         public void LateStart()
         {
-            // 02 is plain 2.
-            GameManager.instance.prog_size = 02;
+            GameManager.instance.prog_size = 2;
 
             controls.SetActive(true);
         }
@@ -47,7 +46,7 @@ namespace Level_3
                 rope.Detach();
                 Collision_Trigger.instance.ontriggerenter.transform.SetParent(pos[count].parent);
 
-                Collision_Trigger.instance.ontriggerenter.transform.DOMove(pos[count].position, 1).SetDelay(.0f);
+                Collision_Trigger.instance.ontriggerenter.transform.DOMove(pos[count].position, 1);
 
                 Collision_Trigger.instance.ontriggerenter.transform.DORotate(pos[count].eulerAngles, 1);
                 GameManager.instance.Percentage();
@@ -57,9 +56,9 @@ namespace Level_3
                 // enabled, so pieces are taken in order.
                 if (count < pick.Length)
                 {
-                    Vector3 pos = pick[count].position;
-                    pos.y += 10;
-                    arrow.transform.position = pos;
+                    Vector3 arrowpos = pick[count].position;
+                    arrowpos.y += 10;
+                    arrow.transform.position = arrowpos;
                     pick[count].GetComponent<BoxCollider>().enabled = true;
                 }
                 else
