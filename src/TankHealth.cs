@@ -16,7 +16,7 @@ public class TankHealth : MonoBehaviour
 	int hits;											// compare with hitpoints if hits>=hitpoints disable
 	public Image health;    // Image whose fill amount decreases after a hit.
  	public Transform camera; // Can be changed with inspector to Ai cameras or kept track with with "UI_TankCamera"
-	public UnityEngine.Events.UnityEvent onDisable; //Include EngineKill(value 0 ) From RCC_AICarController to KILL AI CAR when they got hit
+	public UnityEvent onDisable; //Include EngineKill(value 0 ) From RCC_AICarController to KILL AI CAR when they got hit
 
  
 
@@ -37,7 +37,7 @@ public class TankHealth : MonoBehaviour
 
 			hits++;
 			if (health)
-				health.DOFillAmount(1 - (((float)hits / (float)hitpoints)), 1);
+				health.DOFillAmount(1 - (float)hits / hitpoints, 1);
 			if (hits >= hitpoints)
         	    enabled = false;
 			if(camera)

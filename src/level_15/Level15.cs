@@ -66,7 +66,7 @@ namespace level_15
                 MCrane1.Detach();
                 // The crane's last object slides to pos over 1 s. Walls and roof only start
                 // building after that.
-                DG.Tweening.ShortcutExtensions.DOMove(MCrane1.lastobject.transform, pos.position, 1).OnComplete(() => {
+                MCrane1.lastobject.transform.DOMove(pos.position, 1).OnComplete(() => {
 
                     // Animation never resets delay, so the roof staggers on from where the walls
                     // stopped. With 4 walls and 2 roof pieces, the roof starts at 0.4 and 0.5 s.
