@@ -31,12 +31,12 @@ public class Level1 : MonoBehaviour
         Collider collider = Collision_Trigger.instance.ontriggerstay;
         if (collider.CompareTag(otherTag))
         {
-            Transform parent = collider.transform;
-            Vector3 scale = parent.localScale;
+            Transform ground = collider.transform;
+            Vector3 scale = ground.localScale;
             if (scale.y > 0)
             {
                 scale.y -= speed * Time.deltaTime;
-                parent.localScale = scale;
+                ground.localScale = scale;
                 // Disabling the MeshCollider means Percentage runs once per object. Scale y can
                 // end slightly below zero.
                 if (scale.y <= 0)

@@ -30,8 +30,8 @@ public class SpaceShipControls : MonoBehaviour
 
 			foreach (var p in particles)
 			{
-				var particle = p.emission;
-				particle.enabled = true;
+				var emission = p.emission;
+				emission.enabled = true;
 			}
 			if (!audio.isPlaying)
 				audio.Play();
@@ -43,8 +43,8 @@ public class SpaceShipControls : MonoBehaviour
 		{
 			foreach (var p in particles)
 			{
-				var particle = p.emission;
-				particle.enabled = false;
+				var emission = p.emission;
+				emission.enabled = false;
 			}
 			audio.volume -= Time.deltaTime;
 			if (audio.volume <= 0)

@@ -24,7 +24,6 @@ public class LoadPillars : MonoBehaviour
         {
             droparrow.SetActive(false);
 
-                pickable = null;
                 // The pick arrow goes 2 units above any remaining Pickable object. If none
                 // remains, the arrow is left where it was.
                 pickable = GameObject.FindGameObjectWithTag("Pickable");

@@ -138,17 +138,17 @@ namespace level_12
             });
         }
         /// <summary>
-        /// Moves, rotates and scales trans to match source over time seconds, starting after delay.
+        /// Moves, rotates and scales trans to match target over time seconds, starting after delay.
         /// </summary>
-        public void PathAnimation(Transform trans,Vector3[] path,Transform source,float time,float delay)
+        public void PathAnimation(Transform trans,Vector3[] path,Transform target,float time,float delay)
         {
             trans.DOPath(path, time, PathType.CatmullRom, PathMode.Full3D).SetDelay(delay).OnStart(() => {
                 
             });
 
-            trans.DORotate(source.eulerAngles, time).SetDelay(delay);
+            trans.DORotate(target.eulerAngles, time).SetDelay(delay);
 
-            trans.DOScale(source.localScale, time).SetDelay(delay);
+            trans.DOScale(target.localScale, time).SetDelay(delay);
         }
 
     }
