@@ -1,5 +1,4 @@
 using DG.Tweening;
-using Level_2;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,4 +1,3 @@
-using Level_2;
 using UnityEngine;
 
 namespace Level_2

@@ -1,4 +1,3 @@
-using level_11;
 using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;

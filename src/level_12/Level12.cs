@@ -1,4 +1,3 @@
-using level_12;
 using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
