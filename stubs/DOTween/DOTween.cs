@@ -42,38 +42,41 @@ namespace DG.Tweening
 
         internal static void Step(float deltaTime)
         {
-            const float tolerance = 0.001f;
             foreach (var tween in running.ToList().Where(running.Contains))
+                tween.Advance(deltaTime);
+        }
+
+        /// <summary>Moves the tween on by deltaTime: it starts after its delay and completes at its end.</summary>
+        void Advance(float deltaTime)
+        {
+            const float tolerance = 0.001f;
+            elapsed += deltaTime;
+            float t = elapsed - delay;
+            if (t < -tolerance)
+                return;
+            if (apply == null)
             {
-                tween.elapsed += deltaTime;
-                float t = tween.elapsed - tween.delay;
-                if (t < -tolerance)
-                    continue;
-                if (tween.apply == null)
-                {
-                    tween.apply = tween.begin();
-                    tween.onStart?.Invoke();
-                }
-                float k = t >= tween.duration - tolerance ? 1 : Math.Max(0, t / tween.duration);
-                tween.apply(tween.ease == Ease.Linear ? k : k * (2 - k));
-                if (k == 1)
-                {
-                    running.Remove(tween);
-                    tween.onComplete?.Invoke();
-                }
+                apply = begin();
+                onStart?.Invoke();
+            }
+            float k = t >= duration - tolerance ? 1 : Math.Max(0, t / duration);
+            apply(ease == Ease.Linear ? k : k * (2 - k));
+            if (k == 1)
+            {
+                running.Remove(this);
+                onComplete?.Invoke();
             }
         }
 
+        /// <summary>Stops the target's tweens where they are, or completes them at once.</summary>
         internal static void Kill(object target, bool complete)
         {
             foreach (var tween in running.Where(t => t.target == target).ToList())
             {
-                running.Remove(tween);
                 if (complete)
-                {
-                    (tween.apply ??= tween.begin())(1);
-                    tween.onComplete?.Invoke();
-                }
+                    tween.Advance(float.PositiveInfinity);
+                else
+                    running.Remove(tween);
             }
         }
     }
